@@ -1,26 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 
-public interface ADObjBase
-{
-	bool NeedInitial
-	{
-		get;
-		set;
-	}
-
-	bool debug {
-		get;
-		set;
-	}
-
-	void Init();
-	void Deinit();
-	void Enable(bool bShow, int type);
-	float GetDensity();
-}
-
-
 /// <summary>
 /// Android ad wrapper: one instance registers itself in Start, and every ad call is skipped until
 /// NeedInitial is set true.
