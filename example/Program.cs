@@ -48,6 +48,12 @@ public class Program
 		CBuildNo b = loaded.m_LoadedBuildNo;
 		Console.WriteLine(string.Format("Save reloaded: build {0}.{1}.{2}, score {3}, name {4}",
 			b.MajorBuildNo, b.BuildNo, b.SubBuildNo, loaded.m_Score, loaded.m_Name));
+
+		new GameObject("ADObj").AddComponent<ADAndroidObj>();
+		CAD ad = new CAD();
+		ad.Init();
+		ad.Show(true, 1);
+		Console.WriteLine("Ad density: " + ad.GetDensity());
 		return 0;
 	}
 }
