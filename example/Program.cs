@@ -54,6 +54,15 @@ public class Program
 		ad.Init();
 		ad.Show(true, 1);
 		Console.WriteLine("Ad density: " + ad.GetDensity());
+
+		Application.platform = RuntimePlatform.Android;
+		FacebookInterface fb = new GameObject("FacebookAndroidObj").AddComponent<FacebookAndroidObj>();
+		fb.Init();
+		fb.Login();
+		fb.getUserName();
+		fb.publish("Score " + loaded.m_Score, loaded.m_Name, "High score", "A new high score", "", "", "score-post");
+		Console.WriteLine(string.Format("Facebook: user {0}, logged in {1}, publish done {2} ({3})",
+			fb.UserName, fb.isLogin(), fb.isPublishDone, fb.PublishDoneMessage));
 		return 0;
 	}
 }
