@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -81,7 +82,17 @@ public class TableTests
 			"<MobID1>101</MobID1><EnterMode1>1</EnterMode1><XOffset1>-20.5</XOffset1><MobID10>-1</MobID10><SoundID>4</SoundID></Row>" +
 			"<Row><TemplateID>1</TemplateID><Count>0</Count><MobID2>102</MobID2></Row>");
 		CTable<int, CWaveTableEntry<int>> table = new CTable<int, CWaveTableEntry<int>>(true);
-		Assert.True(table.Load("Waves", 1));
+		// a device whose locale writes decimals with a comma reads the tables' dots all the same
+		CultureInfo culture = CultureInfo.CurrentCulture;
+		CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+		try
+		{
+			Assert.True(table.Load("Waves", 1));
+		}
+		finally
+		{
+			CultureInfo.CurrentCulture = culture;
+		}
 
 		CWaveTemplate template = null;
 		foreach (CWaveTableEntry<int> e in table.GetData().Values)

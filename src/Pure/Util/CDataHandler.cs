@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Xml;
 
 namespace Pure.Util
@@ -137,7 +138,7 @@ namespace Pure.Util
             wsValue = m_ColNode.InnerText;
             if (string.IsNullOrEmpty( wsValue ) == false)
             {
-                return Single.TryParse( wsValue, out fValue );
+                return Single.TryParse( wsValue, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out fValue );
             }
             else
             {
