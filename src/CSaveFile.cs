@@ -42,7 +42,7 @@ public class CSaveFile
         BinaryWriter w2 = new BinaryWriter( stream );
         _SaveContent( w2 );
         //	Encrypt
-        byte[] s = Encrypt.encrypt( stream.GetBuffer(), "SAVE_FILE_KEY_PLACEHOLDER" );
+        byte[] s = Encrypt.encrypt( stream.ToArray(), "SAVE_FILE_KEY_PLACEHOLDER" );
         int size = s.Length;
         bw.Write( size );
         fs.Write( s, 0, s.Length );
@@ -68,20 +68,26 @@ public class CSaveFile
     bool _Load( string filename )
     {
         FileStream fs = new FileStream( Application.persistentDataPath + "/" + filename, FileMode.Open, FileAccess.Read );
-        BinaryReader br = new BinaryReader( fs );
-        CGameInfoHeader header = new CGameInfoHeader();
-        header.Load( br );
-        //	contents
-        int size = br.ReadInt32();
-        byte[] s = new byte[size];
-        fs.Read( s, 0, size );
-        //	Decrypt
-        byte[] byte_mysercet = Encrypt.decrypt( s, "SAVE_FILE_KEY_PLACEHOLDER" );
-        MemoryStream stream = new MemoryStream( byte_mysercet );
-        BinaryReader r2 = new BinaryReader( stream );
+        try
+        {
+            BinaryReader br = new BinaryReader( fs );
+            CGameInfoHeader header = new CGameInfoHeader();
+            header.Load( br );
+            //	contents
+            int size = br.ReadInt32();
+            byte[] s = new byte[size];
+            fs.Read( s, 0, size );
+            //	Decrypt
+            byte[] byte_mysercet = Encrypt.decrypt( s, "SAVE_FILE_KEY_PLACEHOLDER" );
+            MemoryStream stream = new MemoryStream( byte_mysercet );
+            BinaryReader r2 = new BinaryReader( stream );
 
-        this._LoadContent( r2, header );
-        fs.Close();
+            this._LoadContent( r2, header );
+        }
+        finally
+        {
+            fs.Close();
+        }
 
         return true;
     }

@@ -33,7 +33,7 @@ public class CShake
             }else{
                 return;
             }
-            if (m_shakeRateCount % m_shakeRate == 0)
+            if (m_shakeRateCount >= m_shakeRate)
             {
                 m_shakeObj.transform.localPosition = new Vector3( m_originPosition.x + UnityEngine.Random.Range( -m_shake_intensity, m_shake_intensity ), m_originPosition.y + UnityEngine.Random.Range( -m_shake_intensity, m_shake_intensity ), m_originPosition.z );
                 m_shakeRateCount = 1;

@@ -17,7 +17,7 @@ public class CTimeCount
         float time = ts.Seconds + ts.Milliseconds / 1000.0f;
 
         Debug.Log( string.Format( "{0:00}:{1:00}:{2} {3}",
-            ts.TotalHours,
+            (int)ts.TotalHours,
             ts.Minutes,
             time,
             str

@@ -36,7 +36,7 @@ public class CUtil
 		
 		buildTime = buildTime.AddSeconds(secondsSince1970);
 		//修改為依照本地目前時區來顯示
-		buildTime = buildTime.AddHours(System.TimeZone.CurrentTimeZone.GetUtcOffset(buildTime).Hours);
+		buildTime = buildTime.AddHours(System.TimeZone.CurrentTimeZone.GetUtcOffset(buildTime).TotalHours);
 		
 		return buildTime;
 	}

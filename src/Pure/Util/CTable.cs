@@ -88,7 +88,7 @@ namespace Pure.Util
             }
             sdata = asset.text;
             Byte[] s = System.Text.Encoding.UTF8.GetBytes(sdata);
-            if(s[0] == 0xef || s[1] == 0xbb || s[2] == 0xbf)
+            if(s[0] == 0xef && s[1] == 0xbb && s[2] == 0xbf)
             {
                 Byte[] dataS = new Byte[s.Length-3];
                 Array.Copy(s,3,dataS,0 ,s.Length -3);
