@@ -78,8 +78,8 @@ public class CSaveFile
             byte[] s = new byte[size];
             fs.Read( s, 0, size );
             //	Decrypt
-            byte[] byte_mysercet = Encrypt.decrypt( s, "SAVE_FILE_KEY_PLACEHOLDER" );
-            MemoryStream stream = new MemoryStream( byte_mysercet );
+            byte[] content = Encrypt.decrypt( s, "SAVE_FILE_KEY_PLACEHOLDER" );
+            MemoryStream stream = new MemoryStream( content );
             BinaryReader r2 = new BinaryReader( stream );
 
             this._LoadContent( r2, header );
