@@ -24,7 +24,7 @@ public class CTweenManager
     {
         foreach (KeyValuePair<string, CTween> tween in m_Data)
         {
-            (tween.Value).Finish();
+            tween.Value.Finish();
         }
     }
 
@@ -32,7 +32,7 @@ public class CTweenManager
     {
         foreach (KeyValuePair<string, CTween> tween in m_Data)
         {
-            (tween.Value).Update();
+            tween.Value.Update();
         }
     }
 }

@@ -69,7 +69,7 @@ public class CUtil
                  "===== " + device_info + " =====";
 
                
-        string uriString = "mailto:" + url + "?body=" + ((string)UnityEngine.WWW.EscapeURL(body)).Replace("+", "%20");  
+        string uriString = "mailto:" + url + "?body=" + UnityEngine.WWW.EscapeURL(body).Replace("+", "%20");  
         UnityEngine.Application.OpenURL(uriString); 
 	}
 
