@@ -68,7 +68,7 @@ public class CShake
             {
                 return;
             }
-            m_decrement = 5 / second;
+            m_decrement = m_intensity / second;
         }
     }
 
